@@ -562,7 +562,7 @@ namespace WindowsFormsApplication1
         public string strbuild(string tbs)
         {
             string tpath;
-            tpath = tbs.Substring(0, tbs.ToString().LastIndexOf("="));
+            tpath = tbs.Substring(0, tbs.ToString().LastIndexOf("=")).Replace(Path.DirectorySeparatorChar, '\\');
 
             while (tpath.Substring(tpath.LastIndexOf("\\") + 1) == "bin" ||tpath.Substring(tpath.LastIndexOf("\\") + 1) == "Bin" || tpath.Substring(tpath.LastIndexOf("\\") + 1) == "Bin32" || tpath.Substring(tpath.LastIndexOf("\\") + 1) == "Bin64" || tpath.Substring(tpath.LastIndexOf("\\") + 1) == "PC")
             {
