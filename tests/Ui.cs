@@ -68,10 +68,9 @@ namespace RadiT.Tests
         public void Delete() { Click(335, 214); }
         public void Done() { Click(335, 259); }
 
-        public void Key(params string[] keys)
+        public void Key(string key)
         {
-            foreach (string key in keys)
-                Xdo("xdotool", "key", key);
+            Xdo("xdotool", "key", key);
             Thread.Sleep(300);
         }
 
