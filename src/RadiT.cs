@@ -146,9 +146,9 @@ namespace WindowsFormsApplication1
                 tbs =fDialog.SelectedPath + "=" + rbp + "1&c";
                 string bla = strbuild(tbs);
 
-                // Duplicate check compares the whole built entry, profile included, so the same
-                // folder with a different type or profile is not caught.
-                if(arr.Contains(bla))
+                // Duplicate check compares the entry up to "=", name and folder, so the same folder
+                // is caught whatever its type, profile or mark.
+                if(arr.Cast<string>().Any(a => a.StartsWith(bla.Substring(0, bla.LastIndexOf("=") + 1))))
                 {
                     MessageBox.Show("Application already exists", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
