@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
@@ -126,6 +127,16 @@ namespace WindowsFormsApplication1
             lbtupt();
 
 
+        }
+
+        /// <summary>
+        /// Paints the background as a linear gradient from Color1 to Color2 at ColorAngle.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            LinearGradientBrush brush = new LinearGradientBrush(this.ClientRectangle, _Color1, _Color2, _ColorAngle);
+            e.Graphics.FillRectangle(brush, this.ClientRectangle);
+            brush.Dispose();
         }
 
         private void btnNew_Click(object sender, EventArgs e)
