@@ -234,13 +234,14 @@ namespace WindowsFormsApplication1
                         }
                     }                   
                         
-                        // A ".radit" backup can be moved back over the dll name. It is checked
-                        // after the delete above, so the target no longer exists outside "C:\Win".
+                        // A ".radit" backup can be moved back over the dll name. The dll still there
+                        // in "C:\Win" is deleted first, so the move finds the name free.
                         if (File.Exists(arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atiumdag.radit"))
                         {
                             DialogResult ok = MessageBox.Show(".radit found. Restore DLL from backup file?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (ok == DialogResult.Yes)
                             {
+                                File.Delete(arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atiumdag.dll");
                                 File.Move(arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atiumdag.radit", arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atiumdag.dll");
                             }
                         }
@@ -273,6 +274,7 @@ namespace WindowsFormsApplication1
                             DialogResult ok = MessageBox.Show(".radit found. Restore DLL from backup file?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (ok == DialogResult.Yes)
                             {
+                                File.Delete(arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atioglxx.dll");
                                 File.Move(arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atioglxx.radit", arr[ix + 1].ToString().Substring(glen, arr[ix + 1].ToString().LastIndexOf("=") - glen) + "\\atioglxx.dll");
                             }
                         }
@@ -295,7 +297,7 @@ namespace WindowsFormsApplication1
                if (listBox1.Items.Count == 0)
                {
                    listBox2.SelectedIndex = -1;
-                   label1.Text = "\n\n\n\n\nRadit 0.3a (C) 2011 by JD";
+                   label1.Text = "\n\n\n\n\nRadit 0.4 (C) 2012 by JD";
                }
                else
                {

@@ -25,7 +25,7 @@ namespace RadiT.Tests
         {
             // A window manager delivers the close request of Close(); where one runs already, openbox just ends.
             Process.Start("openbox");
-            Poll(() => Xdo("wmctrl", "-m") != null);
+            Poll(() => Run("wmctrl", "-m") != null);
         }
 
         /// <summary>Creates the folder; config holds the lines of config.ini after its header, or is null for none.</summary>
@@ -56,9 +56,9 @@ namespace RadiT.Tests
         /// <summary>Clicks at a point of the form, given in the Designer's coordinates.</summary>
         public void Click(int x, int y)
         {
-            string[] geometry = Xdo("xdotool", "getwindowgeometry", "--shell", window).Split('\n');
+            string[] geometry = Run("xdotool", "getwindowgeometry", "--shell", window).Split('\n');
             Func<int, int> value = i => int.Parse(geometry[i].Substring(geometry[i].IndexOf('=') + 1));
-            Xdo("xdotool", "mousemove", "--window", window, (x * value(3) / 400).ToString(), (y * value(4) / 291).ToString(), "click", "1");
+            Run("xdotool", "mousemove", "--window", window, (x * value(3) / 400).ToString(), (y * value(4) / 291).ToString(), "click", "1");
             Thread.Sleep(300);
         }
 
@@ -70,11 +70,11 @@ namespace RadiT.Tests
 
         public void Key(string key)
         {
-            Xdo("xdotool", "key", key);
+            Run("xdotool", "key", key);
             Thread.Sleep(300);
         }
 
-        public string Label { get { return Xdo("xdotool", "getwindowname", label).TrimEnd('\n'); } }
+        public string Label { get { return Run("xdotool", "getwindowname", label).TrimEnd('\n'); } }
 
         /// <summary>
         /// Presses New and picks a folder under HOME ("Personal") in the folder dialog, one level a
@@ -87,23 +87,23 @@ namespace RadiT.Tests
             for (int depth = 1; depth <= names.Length + 1; depth++)
             {
                 // Rows are 16 px apart and each level is indented by 19 px; a double-click opens a node.
-                Xdo("xdotool", "mousemove", "--window", dialog, (68 + 19 * depth).ToString(), (70 + 16 * depth).ToString(), "click", "--repeat", depth <= names.Length ? "2" : "1", "1");
+                Run("xdotool", "mousemove", "--window", dialog, (68 + 19 * depth).ToString(), (70 + 16 * depth).ToString(), "click", "--repeat", depth <= names.Length ? "2" : "1", "1");
                 Thread.Sleep(1500);
             }
-            Xdo("xdotool", "mousemove", "--window", dialog, "175", "296", "click", "1");
+            Run("xdotool", "mousemove", "--window", dialog, "175", "296", "click", "1");
         }
 
         /// <summary>Waits for a message box and presses its button.</summary>
         public void Answer(string button)
         {
-            Xdo("xdotool", "mousemove", "--window", Find("^" + button + "$"), "5", "5", "click", "1");
+            Run("xdotool", "mousemove", "--window", Find("^" + button + "$"), "5", "5", "click", "1");
             Thread.Sleep(300);
         }
 
         /// <summary>Closes the window as its close button does, and waits for the process to end.</summary>
         public void Close()
         {
-            Xdo("wmctrl", "-i", "-c", window);
+            Run("wmctrl", "-i", "-c", window);
             Exited();
         }
 
@@ -125,10 +125,19 @@ namespace RadiT.Tests
 
         public string Config { get { return Read("app/config.ini"); } }
 
+        /// <summary>
+        /// Runs a shell script in app/, for the files that a path starting with "C:\Win" names there:
+        /// Mono takes such a path literally, as one file name with the backslashes in it.
+        /// </summary>
+        public string Shell(string script)
+        {
+            return Run("sh", "-c", "cd " + App + " && " + script);
+        }
+
         string Find(string name)
         {
             string found = null;
-            Poll(() => (found = Xdo("xdotool", "search", "--onlyvisible", "--name", name)) != null || radit.HasExited);
+            Poll(() => (found = Run("xdotool", "search", "--onlyvisible", "--name", name)) != null || radit.HasExited);
             Assert.NotNull(found);
             return found.Split('\n')[0];
         }
@@ -140,8 +149,8 @@ namespace RadiT.Tests
             Assert.True(done(), "timed out");
         }
 
-        /// <summary>Runs a command and returns its output, or null when it fails.</summary>
-        static string Xdo(string command, params string[] args)
+        /// <summary>Runs a command and returns its output, or null when it fails or prints nothing.</summary>
+        static string Run(string command, params string[] args)
         {
             ProcessStartInfo start = new ProcessStartInfo(command) { UseShellExecute = false, RedirectStandardOutput = true };
             start.Arguments = string.Join(" ", Array.ConvertAll(args, a => "'" + a + "'"));
