@@ -27,7 +27,7 @@ namespace RadiT.Tests
                 Assert.Null(ui.Shell("ls *.radit"));
 
                 ui.Delete();
-                Assert.Equal("\n\n\n\n\nRadit 0.4 (C) 2012 by JD", ui.Label);
+                ui.AssertLabel("\n\n\n\n\nRadit 0.4 (C) 2012 by JD");
                 ui.Close();
                 Assert.Equal("[Settings]\n", ui.Config);
             }

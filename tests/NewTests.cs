@@ -17,7 +17,7 @@ namespace RadiT.Tests
                 Assert.Equal("old", ui.Read("home/Games/Foo/Bin/atiumdag.radit"));
                 // The row Foo stands at profile 1, CFAACaps - 1.
                 ui.Row(0);
-                Assert.Equal("Profile used by 3DMark06.exe", ui.Label);
+                ui.AssertLabel("Profile used by 3DMark06.exe");
 
                 // Once its profile has changed, the same folder is still refused.
                 ui.Profile(1);

@@ -12,9 +12,9 @@ namespace RadiT.Tests
                 ui.Start();
                 // Sorted: Bar (profile 12) first, then Foo (its Bin skipped), whose "5" is read as profile 5, CFAACaps - 8.
                 ui.Row(1);
-                Assert.Equal("Profile used by Wolverine.exe, DamnGame.exe, RiseOfTheArgonauts.exe, AA3Game.exe, ShippingPC-BmGame.exe, MassEffect2.exe", ui.Label);
+                ui.AssertLabel("Profile used by Wolverine.exe, DamnGame.exe, RiseOfTheArgonauts.exe, AA3Game.exe, ShippingPC-BmGame.exe, MassEffect2.exe");
                 ui.Row(0);
-                Assert.Equal("Custom Profile by profiletuner", ui.Label);
+                ui.AssertLabel("Custom Profile by profiletuner");
                 ui.Close();
                 Assert.Equal("[Settings]\n" + ui.Dir + "/Games/Bar=012\n" + ui.Dir + "/Games/Foo/Bin=05\n", ui.Config);
             }
@@ -27,7 +27,7 @@ namespace RadiT.Tests
             {
                 ui.Start();
                 ui.Row(0);
-                Assert.Equal("\n\n\n\n\nRadit 0.4 (C) 2012 by JD", ui.Label);
+                ui.AssertLabel("\n\n\n\n\nRadit 0.4 (C) 2012 by JD");
                 ui.Close();
                 Assert.Equal("[Settings]\n", ui.Config);
             }

@@ -74,7 +74,14 @@ namespace RadiT.Tests
             Thread.Sleep(300);
         }
 
-        public string Label { get { return Run("xdotool", "getwindowname", label).TrimEnd('\n'); } }
+        /// <summary>Waits a while for label1 to show the text, then compares.</summary>
+        public void AssertLabel(string text)
+        {
+            Func<string> shown = () => Run("xdotool", "getwindowname", label).TrimEnd('\n');
+            for (int i = 0; i < 50 && shown() != text; i++)
+                Thread.Sleep(100);
+            Assert.Equal(text, shown());
+        }
 
         /// <summary>
         /// Presses New and picks a folder under HOME ("Personal") in the folder dialog, one level a
@@ -91,12 +98,14 @@ namespace RadiT.Tests
                 Thread.Sleep(1500);
             }
             Run("xdotool", "mousemove", "--window", dialog, "175", "296", "click", "1");
+            Poll(() => Run("xdotool", "search", "--onlyvisible", "--name", "^Browse For Folder$") == null);
         }
 
         /// <summary>Waits for a message box and presses its button.</summary>
         public void Answer(string button)
         {
             Run("xdotool", "mousemove", "--window", Find("^" + button + "$"), "5", "5", "click", "1");
+            Poll(() => Run("xdotool", "search", "--onlyvisible", "--name", "^" + button + "$") == null);
             Thread.Sleep(300);
         }
 
