@@ -16,10 +16,10 @@ namespace WindowsFormsApplication1
     public partial class RadiT : Form
     {
         /// <summary>
-        /// Settings file relative to the working directory, used only for the existence check.
-        /// Reads and writes go through Application.StartupPath instead.
+        /// Settings file in the program's folder, used for the existence check. Reads and writes
+        /// go to the same file through Application.StartupPath.
         /// </summary>
-        string fpath = ".\\config.ini";
+        string fpath = Application.StartupPath + "\\config.ini";
         /// <summary>
         /// Width of the display-name column at the front of every arr entry. Each entry is a name
         /// padded to exactly glen characters, then the folder path, "=", one type digit, the
@@ -375,7 +375,7 @@ namespace WindowsFormsApplication1
                     // Extraction runs only when at least one name was written.
                     if (fic.Length > 0)
                     {
-                                SevenZip(this.Handle, "x atiumdhkd.dll -p<ARCHIVE_PASSWORD> -hide -y -o\"" + Path.GetTempPath() + "raditres.tmp\" -i@\"" + Path.GetTempPath() + "raditres.tmp\\xfiles.tmp\"", "*.*", 0);
+                                SevenZip(this.Handle, "x \"" + Application.StartupPath + "\\atiumdhkd.dll\" -p<ARCHIVE_PASSWORD> -hide -y -o\"" + Path.GetTempPath() + "raditres.tmp\" -i@\"" + Path.GetTempPath() + "raditres.tmp\\xfiles.tmp\"", "*.*", 0);
                     }
 
                     // Reuses and overwrites the same list file for the OpenGL archive.
@@ -411,7 +411,7 @@ namespace WindowsFormsApplication1
 
                     if (fic2.Length > 0)
                     {
-                        SevenZip(this.Handle, "x atioglhkd.dll -p<ARCHIVE_PASSWORD> -hide -y -o\"" + Path.GetTempPath() + "raditres.tmp\" -i@\"" + Path.GetTempPath() + "raditres.tmp\\xfiles.tmp\"", "*.*", 0);
+                        SevenZip(this.Handle, "x \"" + Application.StartupPath + "\\atioglhkd.dll\" -p<ARCHIVE_PASSWORD> -hide -y -o\"" + Path.GetTempPath() + "raditres.tmp\" -i@\"" + Path.GetTempPath() + "raditres.tmp\\xfiles.tmp\"", "*.*", 0);
                     }
 
                     try
@@ -764,10 +764,11 @@ namespace WindowsFormsApplication1
         private void listBox2_SelectedValueChanged(object sender, EventArgs e)
         {
 
-            if (listBox1.SelectedIndex != -1)
+            if (listBox1.SelectedIndex != -1 && listBox2.SelectedIndex != -1)
             {
                 // Writes the current type and selected profile into the selected entry and marks
                 // it "&c", so it is copied on Done. Example: type 1, row 3 gives "=14&c".
+                // A cleared profile list (index -1) leaves the entry as it is.
                 arr[listBox1.SelectedIndex + 1] = arr[listBox1.SelectedIndex + 1].ToString().Substring(0, arr[listBox1.SelectedIndex + 1].ToString().LastIndexOf("=") + 1) + rbp + (listBox2.SelectedIndex + 1).ToString() + "&c";
                
                 

@@ -12,7 +12,8 @@ namespace RadiT.Tests
             {
                 Directory.CreateDirectory(ui.Dir + "/Games/Foo/Bin");
                 Directory.CreateDirectory(ui.Dir + "/Games/Bar");
-                ui.Start();
+                // The archives are found in the program's folder, whatever the working directory.
+                ui.Start(ui.Dir);
                 ui.Row(0);
                 // CFAACaps - 2008F is profile 13.
                 ui.Profile(0);

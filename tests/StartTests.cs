@@ -9,7 +9,8 @@ namespace RadiT.Tests
         {
             using (Ui ui = new Ui("<dir>/Games/Foo/Bin=5", "<dir>/Games/Bar=012"))
             {
-                ui.Start();
+                // config.ini is read from the program's folder, whatever the working directory.
+                ui.Start(ui.Dir);
                 // Sorted: Bar (profile 12) first, then Foo (its Bin skipped), whose "5" is read as profile 5, CFAACaps - 8.
                 ui.Row(1);
                 ui.AssertLabel("Profile used by Wolverine.exe, DamnGame.exe, RiseOfTheArgonauts.exe, AA3Game.exe, ShippingPC-BmGame.exe, MassEffect2.exe");

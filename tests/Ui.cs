@@ -42,9 +42,10 @@ namespace RadiT.Tests
                 File.WriteAllText(Path.Combine(App, "config.ini"), "[Settings]\n" + string.Join("\n", config).Replace("<dir>", Dir) + "\n");
         }
 
-        public void Start()
+        /// <summary>Starts RadiT.exe from app/, or from another working directory.</summary>
+        public void Start(string workingDirectory = null)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "RadiT.exe") { WorkingDirectory = App, UseShellExecute = false };
+            ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(App, "RadiT.exe")) { WorkingDirectory = workingDirectory ?? App, UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["HOME"] = Home;
             start.EnvironmentVariables["TMPDIR"] = Path.Combine(Dir, "tmp") + "/";
