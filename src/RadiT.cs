@@ -72,9 +72,7 @@ namespace WindowsFormsApplication1
             InitializeComponent();
 
            // Without a settings file, arr stays empty and the header is added by the first New.
-           bool x = File.Exists(fpath);
-
-            if (x == true)
+            if (File.Exists(fpath))
             {
             
                 try
@@ -438,8 +436,7 @@ namespace WindowsFormsApplication1
                     }
                     catch (Exception ex)
                     {
-                        string bla = "If you want to write in systemfolders you need administrator privileges!\n\n" + ex;       
-                        MessageBox.Show(bla, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("If you want to write in systemfolders you need administrator privileges!\n\n" + ex, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     
                     try
@@ -562,8 +559,7 @@ namespace WindowsFormsApplication1
             }
             catch (Exception ex )
             {
-                string bla = "If you want to write in systemfolders you need administrator privileges!\n\n" + ex;       
-                MessageBox.Show(bla, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("If you want to write in systemfolders you need administrator privileges!\n\n" + ex, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
            
         }
@@ -575,7 +571,7 @@ namespace WindowsFormsApplication1
         public string strbuild(string tbs)
         {
             string tpath;
-            tpath = tbs.Substring(0, tbs.ToString().LastIndexOf("=")).Replace(Path.DirectorySeparatorChar, '\\');
+            tpath = tbs.Substring(0, tbs.LastIndexOf("=")).Replace(Path.DirectorySeparatorChar, '\\');
 
             while (tpath.Substring(tpath.LastIndexOf("\\") + 1) == "bin" ||tpath.Substring(tpath.LastIndexOf("\\") + 1) == "Bin" || tpath.Substring(tpath.LastIndexOf("\\") + 1) == "Bin32" || tpath.Substring(tpath.LastIndexOf("\\") + 1) == "Bin64" || tpath.Substring(tpath.LastIndexOf("\\") + 1) == "PC")
             {
