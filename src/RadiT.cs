@@ -16,8 +16,8 @@ namespace WindowsFormsApplication1
     public partial class RadiT : Form
     {
         /// <summary>
-        /// Settings file in the program's folder, used for the existence check. Reads and writes
-        /// go to the same file through Application.StartupPath.
+        /// Settings file in the program's folder, which is read at start and written on Done and
+        /// on closing.
         /// </summary>
         string fpath = Application.StartupPath + "\\config.ini";
         /// <summary>
@@ -77,7 +77,7 @@ namespace WindowsFormsApplication1
             
                 try
                 {
-                StreamReader sr = new StreamReader(Application.StartupPath + "\\config.ini");
+                StreamReader sr = new StreamReader(fpath);
                   string s="";
 
                     while (s != null)
@@ -317,7 +317,7 @@ namespace WindowsFormsApplication1
                     
             // Writes each entry without its padded name and without the "&c"/"&o" suffix, giving
             // "path=typeNumber".
-            StreamWriter sw = new StreamWriter(Application.StartupPath + "\\config.ini");
+            StreamWriter sw = new StreamWriter(fpath);
                 sw.WriteLine("[Settings]");
                 for (int i = 1; i < arr.Count; i++)
                 {
@@ -461,7 +461,7 @@ namespace WindowsFormsApplication1
             // removed from each listed folder outside "C:\Win".
             if (arr.Count > 1)
             {
-                StreamWriter sw = new StreamWriter(Application.StartupPath + "\\config.ini");
+                StreamWriter sw = new StreamWriter(fpath);
 
                 sw.WriteLine("[Settings]");
                 for (int i = 1; i < arr.Count; i++)
@@ -489,7 +489,7 @@ namespace WindowsFormsApplication1
             else
             {
                 // Nothing but the header remains, so the file is reset to the header line only.
-                StreamWriter sw = new StreamWriter(Application.StartupPath + "\\config.ini");
+                StreamWriter sw = new StreamWriter(fpath);
                 sw.WriteLine("[Settings]");
                 sw.Close();
 
