@@ -153,11 +153,11 @@ namespace WindowsFormsApplication1
                 // A new folder starts with profile 1 of the current type and is marked "&c" to be
                 // copied on Done. Example: type 0 gives "path=01&c".
                 tbs =fDialog.SelectedPath + "=" + rbp + "1&c";
-                string bla = strbuild(tbs);
+                string entry = strbuild(tbs);
 
                 // Duplicate check compares the entry up to "=", name and folder, so the same folder
                 // is caught whatever its type, profile or mark.
-                if(arr.Cast<string>().Any(a => a.StartsWith(bla.Substring(0, bla.LastIndexOf("=") + 1))))
+                if(arr.Cast<string>().Any(a => a.StartsWith(entry.Substring(0, entry.LastIndexOf("=") + 1))))
                 {
                     MessageBox.Show("Application already exists", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -170,7 +170,7 @@ namespace WindowsFormsApplication1
                 {
                    arr.Add("[Settings]");
                 }
-                arr.Add(bla);
+                arr.Add(entry);
                 lbupt();
                 lbtupt();
             }
@@ -329,7 +329,7 @@ namespace WindowsFormsApplication1
 
                 if (arr.Count > 1)
                 {
-                    ArrayList pathsuse = new ArrayList();
+                    ArrayList codes = new ArrayList();
 
 
                     // Work folder in the temp directory. Both extractions land here, it serves as
@@ -348,20 +348,20 @@ namespace WindowsFormsApplication1
                     {
                         if (arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("&") + 1) == "c")
                         {
-                            if (!pathsuse.Contains(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3)))
+                            if (!codes.Contains(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3)))
                             {
-                                pathsuse.Add(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3));
+                                codes.Add(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3));
                             }
                         }
                     }
 
                     // This list is written to xfiles.tmp and passed to the extractor with -i@, so
                     // only the needed members are unpacked.
-                    for (int i = 0; i < pathsuse.Count; i++)
+                    for (int i = 0; i < codes.Count; i++)
                     {
-                        if (pathsuse[i].ToString().Substring(0, 1) != "2")
+                        if (codes[i].ToString().Substring(0, 1) != "2")
                         {
-                            sc.WriteLine(pathsuse[i].ToString()+"_atiumdag.dll");
+                            sc.WriteLine(codes[i].ToString()+"_atiumdag.dll");
 
                         }
                     }
@@ -379,26 +379,26 @@ namespace WindowsFormsApplication1
                     // Reuses and overwrites the same list file for the OpenGL archive.
                     StreamWriter ccl = new StreamWriter(Path.GetTempPath() + "raditres.tmp\\xfiles.tmp");
 
-                    // Every code is already in pathsuse from the first pass, so this loop adds
+                    // Every code is already in codes from the first pass, so this loop adds
                     // nothing new.
                     for (int i = 1; i < arr.Count; i++)
                     {
                         if (arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("&") + 1) == "c")
                         {
-                            if (!pathsuse.Contains(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3)))
+                            if (!codes.Contains(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3)))
                             {
-                                pathsuse.Add(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3));
+                                codes.Add(arr[i].ToString().Substring(arr[i].ToString().LastIndexOf("=") + 1, arr[i].ToString().Length - arr[i].ToString().LastIndexOf("=") - 3));
                             }
                         }
                     }
 
 
-                    for (int i = 0; i < pathsuse.Count; i++)
+                    for (int i = 0; i < codes.Count; i++)
                     {
                         // Only type "2" codes come from the OpenGL archive.
-                        if (pathsuse[i].ToString().Substring(0, 1) == "2")
+                        if (codes[i].ToString().Substring(0, 1) == "2")
                         {
-                            ccl.WriteLine(pathsuse[i].ToString()+"_atioglxx.dll");
+                            ccl.WriteLine(codes[i].ToString()+"_atioglxx.dll");
 
                         }
                     }
@@ -579,25 +579,25 @@ namespace WindowsFormsApplication1
                 
             }   
 
-            string tpath2 = tpath.Substring(tpath.LastIndexOf("\\") + 1);
+            string name = tpath.Substring(tpath.LastIndexOf("\\") + 1);
             
 
             // Pads the name to exactly glen characters. A longer name is cut to glen - 1
             // characters plus a space, so a separator always remains.
-            if (tpath2.Length < glen)
+            if (name.Length < glen)
             {
-                for (int i = tpath2.Length; i < glen; i++)
+                for (int i = name.Length; i < glen; i++)
                 {
-                    tpath2 += " ";
+                    name += " ";
                 }
             }
 
             else
             {
-                tpath2 = tpath2.Substring(0, glen - 1) + " ";
+                name = name.Substring(0, glen - 1) + " ";
             }
 
-            tbs = tpath2 + tbs;
+            tbs = name + tbs;
 
             return tbs;       
         }
